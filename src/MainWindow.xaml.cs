@@ -19,11 +19,17 @@ namespace SyncR {
     }
 
     private void Grid_Loaded(object sender, RoutedEventArgs e) {
-      WebClient webClient = new WebClient();
-
-      Stream stream = webClient.OpenRead("https://assets.example/syncrassets/master/version.txt");
-      StreamReader reader = new StreamReader(stream);
-      String latestVersion = reader.ReadToEnd();
+      String latestVersion;
+      try {
+        using (WebClient webClient = new WebClient())
+        using (Stream stream = webClient.OpenRead("https://assets.example/syncrassets/master/version.txt"))
+        using (StreamReader reader = new StreamReader(stream)) {
+          latestVersion = reader.ReadToEnd();
+        }
+      } catch (WebException ex) {
+        System.Windows.MessageBox.Show(ex.Message, "Bootstrapper", MessageBoxButton.OK, MessageBoxImage.Error);
+        return;
+      }
       System.Windows.MessageBox.Show("Updating Sync'R");
       //checking if there is an update folder; if not, we create one
       if (Directory.Exists(Environment.CurrentDirectory + @"/update") == false) {
