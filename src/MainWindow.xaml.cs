@@ -44,7 +44,10 @@ namespace SyncR {
 
         try {
           new WebClient().DownloadFile(new Uri(file), Environment.CurrentDirectory + @"/update/" + fileName);
-        } catch (IOException) { }
+        } catch (WebException ex) {
+          System.Windows.MessageBox.Show(ex.Message, "Bootstrapper", MessageBoxButton.OK, MessageBoxImage.Error);
+          return;
+        }
         if (System.Windows.MessageBox.Show("Sync'R Updated to Version " + latestVersion, "Bootstrapper", MessageBoxButton.OK, MessageBoxImage.Asterisk) == System.Windows.MessageBoxResult.OK) {
           System.Diagnostics.Process proc = new System.Diagnostics.Process();
           proc.StartInfo.FileName = Environment.CurrentDirectory + "\\update\\SyncR";
